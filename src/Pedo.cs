@@ -41,8 +41,8 @@ public class Pedo : MonoBehaviour
 
         orientation = Input.gyro.attitude.ToEulerAngles();
 
-        dir.x = -(GetAccelerationX() * Mathf.Sin(orientation.z * 180 / 3.1415927f)) * Time.deltaTime * speed;
-        dir.z = GetAccelerationZ() * Mathf.Cos(orientation.z * 180 / 3.1415927f) * Time.deltaTime * speed;
+        dir.x = -(GetAccelerationX() * Mathf.Sin(orientation.z)) * Time.deltaTime * speed;
+        dir.z = GetAccelerationZ() * Mathf.Cos(orientation.z) * Time.deltaTime * speed;
 
         transform.position += dir;
 

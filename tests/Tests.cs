@@ -38,7 +38,7 @@ public class Tests
         // Turned a quarter about z: steps 0.1 * (-sin 90, 0, cos 90).
         string[] labels = Run("Pedo", "0.12 0 -0.12 0 0 0.70710677 0.70710677\n-0.12 0 0.12\n0.6 0 0.6\n");
         Assert.All(labels[..2], label => Assert.StartsWith("Distance: 2.48 |", label));
-        Assert.Equal("Distance: 2.4368336 | Dir: (-0.08940002, 0, -0.04480669) | Angle: (0, 0, 1.5707963)", labels[2]);
+        Assert.Equal("Distance: 2.4820154 | Dir: (-0.10000001, 0, 7.549791E-09) | Angle: (0, 0, 1.5707963)", labels[2]);
     }
 
     [Fact]
