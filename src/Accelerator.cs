@@ -33,11 +33,11 @@ public class Accelerator : MonoBehaviour {
         magnitude = Input.acceleration.magnitude - 1f;
         if (magnitude < min)
         {
-            min = Mathf.Min(magnitude);
+            min = magnitude;
         }
         if (magnitude > max)
         {
-            max = Mathf.Max(magnitude);
+            max = magnitude;
         }
 
 

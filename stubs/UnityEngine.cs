@@ -1,7 +1,6 @@
 // A stand-in for the Unity engine: only the members that src/ and example/ call.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using N = System.Numerics;
 
 namespace UnityEngine
@@ -64,8 +63,6 @@ namespace UnityEngine
 
     public static class Mathf
     {
-        public static float Min(params float[] values) => values.Min();
-        public static float Max(params float[] values) => values.Max();
         public static float Sin(float f) => MathF.Sin(f);
         public static float Cos(float f) => MathF.Cos(f);
     }
