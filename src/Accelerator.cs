@@ -67,9 +67,9 @@ public class Accelerator : MonoBehaviour {
         wantedDeadZone = Input.acceleration;
         // The inverse of this rotation maps the startup reading onto (0,0,-1), so the phone must
         // be held still in Start.
-        Quaternion rotateQuaternion = Quaternion.FromToRotation(new Vector3(0f, 0f, -1f), wantedDeadZone);
+        Quaternion rotateQuaternion = Quaternion.FromToRotation(Vector3.back, wantedDeadZone);
         //create identity matrix ... rotate our matrix to match up with down vec
-        Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, rotateQuaternion, new Vector3(1f, 1f, 1f));
+        Matrix4x4 matrix = Matrix4x4.TRS(Vector3.zero, rotateQuaternion, Vector3.one);
         //get the inverse of the matrix
         calibrationMatrix = matrix.inverse;
     }

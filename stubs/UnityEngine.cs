@@ -10,6 +10,8 @@ namespace UnityEngine
         public float x = x, y = y, z = z;
 
         public static Vector3 zero => default;
+        public static Vector3 one => new(1, 1, 1);
+        public static Vector3 back => new(0, 0, -1);
         public float magnitude => ((N.Vector3)this).Length();
         public static Vector3 operator -(Vector3 a) => -(N.Vector3)a;
         public static Vector3 operator +(Vector3 a, Vector3 b) => (N.Vector3)a + (N.Vector3)b;
