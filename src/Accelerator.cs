@@ -76,7 +76,6 @@ public class Accelerator : MonoBehaviour {
 
     Vector3 getAccelerometer(Vector3 accelerator)
     {
-        Vector3 accel = calibrationMatrix.MultiplyVector(accelerator);
-        return accel;
+        return calibrationMatrix.MultiplyVector(accelerator);
     }
 }
