@@ -74,8 +74,8 @@ public class Accelerator : MonoBehaviour {
         calibrationMatrix = matrix.inverse;
     }
 
-    Vector3 getAccelerometer(Vector3 accelerator)
+    Vector3 getAccelerometer(Vector3 acceleration)
     {
-        return calibrationMatrix.MultiplyVector(accelerator);
+        return calibrationMatrix.MultiplyVector(acceleration);
     }
 }
